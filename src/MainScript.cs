@@ -66,7 +66,7 @@ public class MainScript : MonoBehaviour
 	void Start ()
 	{
 		winsCnt = PlayerPrefs.GetInt ("winsCnt", 0);
-		porogFarRooms = 50;
+		porogFarRooms = getMaxFarRoomsOnLevel ();
 		zomAnim = zombie.GetComponent<Animator> ();
 		activeCam (0);
 		// Both flags start true, so these calls switch cams and light off, and each decrements
@@ -96,9 +96,8 @@ public class MainScript : MonoBehaviour
 			retValInt = 20;
 			break;
 		case 4:		
-			retValInt = 10;
-			break;
 		default:
+			retValInt = 10;
 			break;
 		}
 		return retValInt;
