@@ -114,6 +114,6 @@ public static class Program
 			main.timeText.text, main.chargeText.text, main.door.activeSelf ? "shown" : "hidden", main.openOrClose.text,
 			main.lightDoor.activeSelf ? "on" : "off", main.panelCams.activeSelf ? "on" : "off",
 			shown, watched < 0 ? "none" : "camera " + watched, main.zombie.transform.position.x,
-			main.zombie.GetComponent<Animator> ().currentState ?? "none", main.cams [shown].transform.eulerAngles.y);
+			main.zombie.GetComponent<Animator> ().currentState ?? "none", main.cams [shown].gameObject.transform.eulerAngles.y);
 	}
 }

@@ -25,11 +25,6 @@ namespace UnityEngine
 	public class Component
 	{
 		public GameObject gameObject { get; internal set; }
-
-		public Transform transform
-		{
-			get { return gameObject.transform; }
-		}
 	}
 
 	public class Behaviour : Component
@@ -41,7 +36,7 @@ namespace UnityEngine
 	{
 	}
 
-	public class Transform : Component
+	public class Transform
 	{
 		public Vector3 position;
 
@@ -60,7 +55,7 @@ namespace UnityEngine
 
 		public GameObject ()
 		{
-			transform = AddComponent<Transform> ();
+			transform = new Transform ();
 		}
 
 		public Transform transform { get; private set; }

@@ -236,11 +236,11 @@ public class NightTests
 		MainScript main = load ();
 		main.lockDoor ();
 		Engine.Run (10);
-		Assert.InRange (main.cams [1].transform.eulerAngles.y, -20.05f, -19.95f);
+		Assert.InRange (main.cams [1].gameObject.transform.eulerAngles.y, -20.05f, -19.95f);
 		Engine.Run (5);
-		Assert.InRange (main.cams [1].transform.eulerAngles.y, -10.1f, -9.9f);
+		Assert.InRange (main.cams [1].gameObject.transform.eulerAngles.y, -10.1f, -9.9f);
 		// Back at 0 after 20 s, it turns down again.
 		Engine.Run (10);
-		Assert.InRange (main.cams [1].transform.eulerAngles.y, -10.1f, -9.9f);
+		Assert.InRange (main.cams [1].gameObject.transform.eulerAngles.y, -10.1f, -9.9f);
 	}
 }
