@@ -199,7 +199,7 @@ public class MainScript : MonoBehaviour
 	void moveMonster()
 	{
 		// zombiePoints needs seven entries. Integer Random.Range excludes its max, so
-		// Random.Range(2, 3) always picks 2, which is idle.
+		// Random.Range(2, 4) picks 2 (idle) or 3 (flexing).
 		switch (currentRoom) {
 		case 0:		
 			zombie.gameObject.transform.position = zombiePoints [0].position;
@@ -207,19 +207,19 @@ public class MainScript : MonoBehaviour
 			break;
 		case 1:		
 			zombie.gameObject.transform.position = zombiePoints [1].position;
-			chooseAnim (Random.Range (2, 3));
+			chooseAnim (Random.Range (2, 4));
 			break;
 		case 2:		
 			zombie.gameObject.transform.position = zombiePoints [2].position;
-			chooseAnim (Random.Range (2, 3));
+			chooseAnim (Random.Range (2, 4));
 			break;
 		case 3:		
 			zombie.gameObject.transform.position = zombiePoints [3].position;
-			chooseAnim (Random.Range (2, 3));
+			chooseAnim (Random.Range (2, 4));
 			break;
 		case 4:		
 			zombie.gameObject.transform.position = zombiePoints [4].position;
-			chooseAnim (Random.Range (2, 3));
+			chooseAnim (Random.Range (2, 4));
 			break;
 		case 5:		
 			zombie.gameObject.transform.position = zombiePoints [5].position;
@@ -227,7 +227,7 @@ public class MainScript : MonoBehaviour
 			break;
 		case 6:		
 			zombie.gameObject.transform.position = zombiePoints [6].position;
-			chooseAnim (Random.Range (2, 3));
+			chooseAnim (Random.Range (2, 4));
 			break;
 		default:
 			break;
@@ -389,6 +389,7 @@ public class MainScript : MonoBehaviour
 		panelCams.gameObject.SetActive (false);
 		openOrClose.text = "Disabled";
 		lightDoor.SetActive (false);
+		lightOn = false;
 	}
 
 	void onWin()

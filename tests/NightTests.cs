@@ -126,7 +126,7 @@ public class NightTests
 			if (room (main) != at) {
 				Assert.Contains (room (main), moves [at]);
 				Assert.InRange (time - moved, count == 0 ? 7.95f : 2.95f, 8.05f);
-				Assert.Equal (room (main) == 5 ? "zombie_attack" : "idle", animation (main));
+				Assert.Contains (animation (main), room (main) == 5 ? new[] { "zombie_attack" } : new[] { "idle", "mutant_flexing_muscles" });
 				at = room (main);
 				moved = time;
 				count++;
