@@ -170,7 +170,6 @@ public class MainScript : MonoBehaviour
 
 	string chooseAnim(int index)
 	{
-		string retValStr = string.Empty;
 		switch (index) {
 		case 0:
 			currentAnimName = "jumping_down";
@@ -187,8 +186,7 @@ public class MainScript : MonoBehaviour
 		default:
 			break;
 		}
-		retValStr = currentAnimName;
-		return retValStr;
+		return currentAnimName;
 	}
 
 	void loopAnim()
