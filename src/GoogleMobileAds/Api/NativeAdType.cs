@@ -6,7 +6,7 @@ namespace GoogleMobileAds.Api
     public enum NativeAdType
     {
         /// <summary>
-        /// This is the sole member; with no explicit value it is 0.
+        /// Custom native template ad.
         /// </summary>
         CustomTemplate,
     }
